@@ -71,9 +71,6 @@ namespace UnityEngine {
 			return gameObject.GetComponent<T>();
 		}
 
-		public T GetComponentInChildren<T>() where T : Component {
-			return gameObject.GetComponentInChildren<T>();
-		}
 	}
 
 	public class Behaviour : Component {
