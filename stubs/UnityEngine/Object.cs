@@ -26,7 +26,6 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get; private set; } = true;
 		internal bool activeInHierarchy { get { return !unloaded && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
