@@ -1,5 +1,5 @@
-// The start: does the engine's part for Level010. It lays out the room as the level's scene does, then plays it
-// with the pointer through the host entry and prints what each step did.
+// Plays Level010 as a console program, doing the engine's part: it lays out the room as the level's scene does,
+// then plays it with the pointer through the host entry and prints what each step did.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
